@@ -15,12 +15,13 @@ public class startCar : MonoBehaviour {
 		// already assigned is kept. Reduced detail disables trails.
 		if ((transform.GetComponent<CarDynamics>().skidmarks == null) && GameSettings.reduced == 0){
 			// The scene index picks the trail prefab. Scenes outside 1 to 7 get no trail.
+			Skidmarks instance;
 			switch (Application.loadedLevel){
 				case 1:
 					if (skidmarks){
 						// The trail object is placed at the world origin and is not parented to
 						// the car.
-						Skidmarks instance = Instantiate(skidmarks2, Vector3.zero, Quaternion.identity) as Skidmarks;
+						instance = Instantiate(skidmarks2, Vector3.zero, Quaternion.identity) as Skidmarks;
 						transform.GetComponent<CarDynamics>().skidmarks = instance;
 					}
 				break;
