@@ -96,21 +96,25 @@ public class skidHelper : MonoBehaviour {
 	/// </summary>
 	void returnDrift () {
 		if (rotAmountLongL < 0){
-			thisBody.Rotate(0, 0, rollReturnSpeed);
-			rotAmountLongL += rollReturnSpeed;
+			float step = Mathf.Min(rollReturnSpeed, -rotAmountLongL);
+			thisBody.Rotate(0, 0, step);
+			rotAmountLongL += step;
 		}
 		if (rotAmountLongR > 0){
-			thisBody.Rotate(0, 0, -rollReturnSpeed);
-			rotAmountLongR -= rollReturnSpeed;
+			float step = Mathf.Min(rollReturnSpeed, rotAmountLongR);
+			thisBody.Rotate(0, 0, -step);
+			rotAmountLongR -= step;
 		}
 		
 		if (rotAmountL < 0){
-			thisBody.Rotate(0, driftReturnSpeed, 0);
-			rotAmountL += driftReturnSpeed;
+			float step = Mathf.Min(driftReturnSpeed, -rotAmountL);
+			thisBody.Rotate(0, step, 0);
+			rotAmountL += step;
 		}
 		if (rotAmountR > 0){
-			thisBody.Rotate(0, -driftReturnSpeed, 0);
-			rotAmountR -= driftReturnSpeed;
+			float step = Mathf.Min(driftReturnSpeed, rotAmountR);
+			thisBody.Rotate(0, -step, 0);
+			rotAmountR -= step;
 		}
 	}
 }

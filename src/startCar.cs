@@ -18,7 +18,7 @@ public class startCar : MonoBehaviour {
 			Skidmarks instance;
 			switch (Application.loadedLevel){
 				case 1:
-					if (skidmarks){
+					if (skidmarks2){
 						// The trail object is placed at the world origin and is not parented to
 						// the car.
 						instance = Instantiate(skidmarks2, Vector3.zero, Quaternion.identity) as Skidmarks;
@@ -32,7 +32,7 @@ public class startCar : MonoBehaviour {
 					}
 				break;
 				case 3:
-					if (skidmarks3){
+					if (skidmarks2){
 						instance = Instantiate(skidmarks2, Vector3.zero, Quaternion.identity) as Skidmarks;
 						transform.GetComponent<CarDynamics>().skidmarks = instance;
 					}
@@ -50,7 +50,7 @@ public class startCar : MonoBehaviour {
 					}
 				break;
 				case 6:
-					if (skidmarks2){
+					if (skidmarks3){
 						instance = Instantiate(skidmarks3, Vector3.zero, Quaternion.identity) as Skidmarks;
 						transform.GetComponent<CarDynamics>().skidmarks = instance;
 					}

@@ -89,6 +89,7 @@ namespace UnityEngine {
 
 	public static class Mathf {
 		public static float Clamp (float value, float min, float max) => System.Math.Clamp(value, min, max);
+		public static float Min (float a, float b) => System.Math.Min(a, b);
 	}
 
 	// Set by the host.

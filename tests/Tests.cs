@@ -28,8 +28,8 @@ public class Tests {
 		Scene.Steer("none");
 		Scene.Frames(car, 40);
 		(yaw, roll) = Lean(car);
-		Assert.InRange(yaw, -1.2f, 0.01f);
-		Assert.InRange(roll, -0.8f, 0.01f);
+		Assert.InRange(yaw, -0.01f, 0.01f);
+		Assert.InRange(roll, -0.01f, 0.01f);
 	}
 
 	[Fact]
