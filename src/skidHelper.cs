@@ -6,6 +6,8 @@ public class skidHelper : MonoBehaviour {
 	public int slipStartSpeed = 10;
 	public int maxDrift = 40;
 	public int maxRoll = 3;
+	// Counters record how far the body has been turned, so returnDrift can undo exactly that
+	// amount and nothing more.
 	private float rotAmountL;
 	private float rotAmountR;
 	private float rotAmountLongL;
@@ -22,8 +24,6 @@ public class skidHelper : MonoBehaviour {
 	
 	void Start () {
 		thisAxle = transform.GetComponent<Axles>();
-		// Counters record how far the body has been turned, so returnDrift can undo exactly that
-		// amount and nothing more.
 		thisBody = transform.FindChild("Body");
 	}
 	
